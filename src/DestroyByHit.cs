@@ -53,7 +53,8 @@ public class DestroyByHit : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		
 		// что б не удалялся объект point
-		if(other.tag == "point") {
+		// A target already hit (AcxY 10) scores no more.
+		if(other.tag == "point" || AcxY == 10f) {
 			return;
 		}
 

@@ -121,7 +121,6 @@ public class TestComboBox : MonoBehaviour
                     string name = br.ReadString();
                     items.Add(new SaveData(level, score, name));
                 }
-                br.Close();
             }
             //Ako is fajl ne postoji, nemoj raditi nista
             else
@@ -131,6 +130,10 @@ public class TestComboBox : MonoBehaviour
         catch (IOException e)
         {
             Debug.Log(e.Message + "\n Cannot create file.");
+        }
+        finally
+        {
+            if (br != null) br.Close();
         }
     }
     //Button 'nazad'

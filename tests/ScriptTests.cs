@@ -38,6 +38,8 @@ public class ScriptTests {
 			Assert.Equal(1, sounds[i].played);
 			Assert.Equal(i + 1, sounds.Sum(s => s.played));
 		}
+		targets[0].SendMessage("OnTriggerEnter", Hitter("Player"));
+		Assert.Equal((6, 1), (DestroyByHit.CounterPoint, sounds[0].played));
 		GameObject.Frames(31);
 		Assert.Empty(GameObject.scene.Intersect(targets));
 	}
