@@ -9,7 +9,7 @@ public class DestroyByHit : MonoBehaviour {
 	/// One score shared by all instances; every instance's Start sets it to zero.
 	/// </summary>
 	private static int counter; //Стартовые очки
-	float AcxY;
+	float targetY;
 	private GameObject point;
 
 	public static int CounterPoint {
@@ -21,7 +21,7 @@ public class DestroyByHit : MonoBehaviour {
 	// При старте в начале игры скрипт находит объекты со звуком
 	void Start () {
 		counter = 0; //счёт очков
-		AcxY = 1f;
+		targetY = 1f;
 		//находим объекты со звуком
 		Banana = GameObject.FindWithTag("banana");
 		Debug.Log("banana: " + Banana);
@@ -39,13 +39,13 @@ public class DestroyByHit : MonoBehaviour {
 	}
 
 	void Update () {
-		PositionChanging(AcxY);
+		PositionChanging(targetY);
 	}
 
-	void PositionChanging(float AcxY){
-		Vector3 position = new Vector3(transform.position.x, AcxY, transform.position.z);
+	void PositionChanging(float targetY){
+		Vector3 position = new Vector3(transform.position.x, targetY, transform.position.z);
 		// Closes a fixed share of the remaining gap each frame, so motion eases; at 60 fps about
-		// 8% of the distance to height AcxY.
+		// 8% of the distance to height targetY.
 		transform.position = Vector3.Lerp(transform.position, position, 5 * Time.deltaTime);
 	}
 
@@ -53,8 +53,8 @@ public class DestroyByHit : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		
 		// что б не удалялся объект point
-		// A target already hit (AcxY 10) scores no more.
-		if(other.tag == "point" || AcxY == 10f) {
+		// A target already hit scores no more.
+		if(other.tag == "point" || targetY == 10f) {
 			return;
 		}
 
@@ -73,7 +73,7 @@ public class DestroyByHit : MonoBehaviour {
 			Palm.GetComponent<AudioSource>().Play();
 		}
 		// The higher target makes the object rise during the half second before it is destroyed.
-		AcxY = 10f;
+		targetY = 10f;
 		// Тaм же есть таняйм лагает что б объект можно было убить (уничтожити)
 		Destroy(gameObject, 0.5f);
 	}
