@@ -29,7 +29,7 @@ public class TestComboBox : MonoBehaviour
 
     private List<string> userList;
 
-    private string getUsername = " ";
+    private string lastUsername = " ";
 
     public GUISkin guiSkin;
 
@@ -42,7 +42,7 @@ public class TestComboBox : MonoBehaviour
             userList = new List<string>();
             for (int i = 0; i < items.Count; i++)
             {
-                userName = items[i].GetName().ToString();
+                userName = items[i].GetName();
                 usernameList.Add(userName);
             }
             usernameList.Sort();
@@ -50,10 +50,10 @@ public class TestComboBox : MonoBehaviour
             // drops repeats; for example, Ana, Bob, Ana sorts to Ana, Ana, Bob and keeps Ana, Bob.
             foreach (string a in usernameList)
             {
-                if (getUsername != a)
+                if (lastUsername != a)
                 {
-                    getUsername = a;
-                    userList.Add(getUsername);
+                    lastUsername = a;
+                    userList.Add(lastUsername);
                 }
                 else
                     continue;
